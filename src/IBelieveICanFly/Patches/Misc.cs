@@ -1,4 +1,3 @@
-using BepInEx.Bootstrap;
 using HarmonyLib;
 using ItemManager;
 using JetBrains.Annotations;
@@ -45,7 +44,7 @@ public class Misc
                 // Every AudioSource in the bundle's prefabs, including inactive children, is
                 // pointed at the SFX group so it follows the effects volume. Any failure here is
                 // swallowed so audio setup never breaks AudioMan startup.
-                var all = ItemManager.PrefabManager.RegisterAssetBundle("ibicf_bundle", "assets")
+                var all = ItemManager.PrefabManager.RegisterAssetBundle("ibelieveicanfly", "assets")
                     .LoadAllAssets<GameObject>();
                 
                 foreach (var go in all)

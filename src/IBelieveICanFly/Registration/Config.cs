@@ -1220,8 +1220,8 @@ namespace IBelieveICanFly.Registration
 		/// Determines if the given item should be treated as wings and returns the appropriate wings configuration
 		/// </summary>
 		/// <param name="item">The item to check</param>
-		/// <returns>Tuple of (bool isWings, int wingsIndex) where wingsIndex is 1-8, or -1 when the item is not wings</returns>
-		public static (bool isWings, int wingsIndex) GetWingsConfigForItem(ItemDrop.ItemData? item)
+		/// <returns>Tuple of (bool HasGlider, int WingsIndex) where WingsIndex is 1-8, or -1 when the item is not wings</returns>
+		public static (bool HasGlider, int WingsIndex) GetWingsConfigForItem(ItemDrop.ItemData? item)
 		{
 			// A null item is reported as not wings, with index -1. Every getter below maps -1 to
 			// its fallback value.

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using IBelieveICanFly.Patches;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+// The tests share the plug-in, Harmony and the glide state: one start, no parallel runs, and the
+// unload test last.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("UnloadLast", "Tests")]
+
+public class UnloadLast : ITestCollectionOrderer
+{
+    public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections) =>
+        testCollections.OrderBy(c => c.DisplayName.Contains("Unload"));
+}
+
+/// <summary>The host with the plug-in loaded once, from a settings file edited before the start.</summary>
+public static class World
+{
+    public static readonly string ConfigDir = Path.Combine(Path.GetTempPath(), "ibicf-tests-" + Guid.NewGuid().ToString("N"));
+    public static Player Player => Host.LocalPlayer;
+
+    static World()
+    {
+        Directory.CreateDirectory(ConfigDir);
+        File.WriteAllText(Path.Combine(ConfigDir, "IBelieveICanFly.cfg"), "[08.03 - Wings 7]\n02 - Max Forward Speed = 9.5\n");
+        Host.Start(ConfigDir);
+    }
+
+    /// <summary>Lands the local player and ends any glide, with an empty inventory and full stamina.</summary>
+    public static void Reset()
+    {
+        Time.time += 10f;
+        Player.transform.position = Vector3.zero;
+        Player.m_body.linearVelocity = Vector3.zero;
+        Host.Frame(0.02f);
+        Host.Frame(0.02f);
+        Player.GetInventory().GetAllItems().Clear();
+        Player.m_stamina = 100f;
+        Player.m_health = 100f;
+        Player.m_waterLevel = -10000f;
+        GameCamera.instance.transform.rotation = Quaternion.identity;
+        Assert.False(GliderSystem.IsCurrentlyGliding());
+    }
+
+    /// <summary>Wears the glider, high above the terrain and falling.</summary>
+    public static ItemDrop.ItemData Airborne(string glider = "Glider_BackPack_Ygg", float height = 50f)
+    {
+        ItemDrop.ItemData item = Host.Equip(Player, glider);
+        Player.transform.position = new Vector3(0f, height, 0f);
+        Player.m_body.linearVelocity = new Vector3(0f, -5f, 0f);
+        return item;
+    }
+
+    /// <summary>Airborne, then Jump pressed for one frame.</summary>
+    public static void Open(string glider = "Glider_BackPack_Ygg", float height = 50f)
+    {
+        Airborne(glider, height);
+        Host.Frame(0.02f, "Jump");
+    }
+}
