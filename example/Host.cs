@@ -47,7 +47,8 @@ public static class Host
     {
         Paths.ConfigPath = configPath;
         vanilla = AssetBundle.LoadFromStream(new MemoryStream(Encoding.UTF8.GetBytes(VanillaAssets)));
-        vanilla.LoadAsset<GameObject>("sfx_axe_swing").GetComponent<AudioSource>().outputAudioMixerGroup = SfxGroup;
+        foreach (string sound in new[] { "sfx_axe_swing", "sfx_FireAddFuel" })
+            vanilla.LoadAsset<GameObject>(sound).GetComponent<AudioSource>().outputAudioMixerGroup = SfxGroup;
         vanilla.LoadAsset<GameObject>("piece_workbench").GetComponent<CraftingStation>().m_name = "$piece_workbench";
         vanilla.LoadAsset<GameObject>("blackforge").GetComponent<CraftingStation>().m_name = "$piece_blackforge";
         new GameObject("Terrain").AddComponent<Terrain>();

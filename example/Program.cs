@@ -18,3 +18,38 @@ foreach (GameObject prefab in ObjectDB.instance.m_items.Where(p => p.name.Contai
         .Where(drop => drop.m_prefab == prefab).Select(drop => $"drops from {p.name} ({drop.m_chance:P0}, {drop.m_amountMin}-{drop.m_amountMax})"))));
     Console.WriteLine($"item {prefab.name}: \"{item.m_shared.m_name}\" - {item.m_shared.m_description} | {(made.Length > 0 ? "crafted " + made : drops.Length > 0 ? drops : "not crafted")}");
 }
+
+// A glide: the glider worn on the shoulder, high above the terrain and falling.
+Player player = Host.LocalPlayer;
+bool toggle = IBelieveICanFly.Registration.Config.ToggleMode.Value;
+Host.Equip(player, gliderName);
+player.transform.position = new Vector3(0f, 30f, 0f);
+Console.WriteLine($"\n{gliderName} worn on the shoulder at 30 m; {(toggle ? "toggle mode: Jump opens and closes" : "hold mode: the glide lasts while Jump is held")}");
+Watcher watcher = new();
+float clock = 0f;
+
+void Run(float seconds, string what, params string[] held)
+{
+    Console.WriteLine($"-- {what}");
+    for (int frame = 0; frame < Mathf.Max(1f, seconds / 0.02f); frame++)
+    {
+        Host.Frame(0.02f, frame == 0 || !held.Contains("Jump") || !toggle ? held : held.Where(h => h != "Jump").ToArray());
+        clock += 0.02f;
+        watcher.Report(clock, frame % 25 == 24 || player.IsOnGround());
+        if (player.IsOnGround() && !IBelieveICanFly.Patches.GliderSystem.IsCurrentlyGliding())
+            return;
+    }
+}
+
+string[] Flying(params string[] held) => toggle ? held : held.Append("Jump").ToArray();
+Run(0.5f, "falling");
+Run(0.02f, "Jump pressed", "Jump");
+Run(1.5f, "gliding", Flying());
+Run(1.5f, "gliding with Forward held", Flying("Forward"));
+GameCamera.instance.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+Run(1.5f, "gliding, the camera turned to the east", Flying());
+Run(0.02f, toggle ? "Jump pressed again" : "Jump released", toggle ? new[] { "Jump" } : new string[0]);
+Run(0.5f, "falling");
+Run(0.02f, "Jump pressed", "Jump");
+Run(30f, "gliding down to the ground", Flying());
+Console.WriteLine($"landed, health {player.m_health:F0} of 100");

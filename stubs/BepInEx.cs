@@ -61,7 +61,8 @@ namespace BepInEx.Configuration
         public object DefaultValue { get; internal init; }
         public abstract object BoxedValue { get; set; }
 
-        internal string Serialize() => Convert.ToString(BoxedValue, CultureInfo.InvariantCulture);
+        internal string Serialize() => Text(BoxedValue);
+        internal static string Text(object value) => value is bool b ? (b ? "true" : "false") : Convert.ToString(value, CultureInfo.InvariantCulture);
 
         internal void Deserialize(string text)
         {
@@ -149,7 +150,7 @@ namespace BepInEx.Configuration
                 foreach (ConfigEntryBase entry in section)
                 {
                     text.Append($"## {entry.Description?.Description}\n# Setting type: {entry.DefaultValue.GetType().Name}\n");
-                    text.Append($"# Default value: {Convert.ToString(entry.DefaultValue, CultureInfo.InvariantCulture)}\n{entry.Key} = {entry.Serialize()}\n\n");
+                    text.Append($"# Default value: {ConfigEntryBase.Text(entry.DefaultValue)}\n{entry.Key} = {entry.Serialize()}\n\n");
                 }
             }
             Directory.CreateDirectory(Path.GetDirectoryName(ConfigFilePath)!);

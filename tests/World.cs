@@ -35,11 +35,13 @@ public static class World
     public static void Reset()
     {
         Time.time += 10f;
+        Player.GetInventory().GetAllItems().ForEach(item => item.m_equipped = false);
+        Player.GetInventory().GetAllItems().Clear();
         Player.transform.position = Vector3.zero;
+        Player.transform.rotation = Quaternion.identity;
         Player.m_body.linearVelocity = Vector3.zero;
         Host.Frame(0.02f);
         Host.Frame(0.02f);
-        Player.GetInventory().GetAllItems().Clear();
         Player.m_stamina = 100f;
         Player.m_health = 100f;
         Player.m_waterLevel = -10000f;
@@ -50,7 +52,7 @@ public static class World
     /// <summary>Wears the glider, high above the terrain and falling.</summary>
     public static ItemDrop.ItemData Airborne(string glider = "Glider_BackPack_Ygg", float height = 50f)
     {
-        ItemDrop.ItemData item = Host.Equip(Player, glider);
+        ItemDrop.ItemData item = glider == null ? null : Host.Equip(Player, glider);
         Player.transform.position = new Vector3(0f, height, 0f);
         Player.m_body.linearVelocity = new Vector3(0f, -5f, 0f);
         return item;
@@ -61,5 +63,27 @@ public static class World
     {
         Airborne(glider, height);
         Host.Frame(0.02f, "Jump");
+    }
+
+    public static GameObject[] Clones() => UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.name.EndsWith("(Clone)")).ToArray();
+
+    public static GameObject[] ClonesAfter(Action action)
+    {
+        GameObject[] before = Clones();
+        action();
+        return Clones().Except(before).ToArray();
+    }
+
+    /// <summary>The wings visual on the local player's back, if any.</summary>
+    public static Transform Visual() =>
+        Player.transform.Cast<Transform>().FirstOrDefault(t => t.name == "GliderAttachPoint")?.Cast<Transform>().FirstOrDefault();
+
+    public static void Near(Vector3 expected, Vector3 actual) =>
+        Assert.True((expected - actual).magnitude < 0.02f, $"expected {expected}, got {actual}");
+
+    public static void Frames(int count, params string[] held)
+    {
+        for (int i = 0; i < count; i++)
+            Host.Frame(0.02f, held);
     }
 }
