@@ -31,12 +31,14 @@ float clock = 0f;
 void Run(float seconds, string what, params string[] held)
 {
     Console.WriteLine($"-- {what}");
+    bool airborne = !player.IsOnGround();
     for (int frame = 0; frame < Mathf.Max(1f, seconds / 0.02f); frame++)
     {
         Host.Frame(0.02f, frame == 0 || !held.Contains("Jump") || !toggle ? held : held.Where(h => h != "Jump").ToArray());
         clock += 0.02f;
-        watcher.Report(clock, frame % 25 == 24 || player.IsOnGround());
-        if (player.IsOnGround() && !IBelieveICanFly.Patches.GliderSystem.IsCurrentlyGliding())
+        bool landed = airborne && player.IsOnGround() && !IBelieveICanFly.Patches.GliderSystem.IsCurrentlyGliding();
+        watcher.Report(clock, frame % 25 == 24 || landed);
+        if (landed)
             return;
     }
 }
@@ -53,3 +55,40 @@ Run(0.5f, "falling");
 Run(0.02f, "Jump pressed", "Jump");
 Run(30f, "gliding down to the ground", Flying());
 Console.WriteLine($"landed, health {player.m_health:F0} of 100");
+
+// A remote player: its client writes its gliding flag and wings index to its ZDO.
+Player remote = Host.CreatePlayer("Remote", new Vector3(5f, 0f, 5f));
+watcher.Report(clock, false);
+void RemoteSays(bool gliding, string what)
+{
+    remote.m_nview.GetZDO().Set("IBelieveICanFly_Gliding", gliding);
+    remote.m_nview.GetZDO().Set("IBelieveICanFly_WingsIndex", 2);
+    Run(1f, what);
+}
+RemoteSays(true, "the remote player's ZDO says gliding with wings 2");
+RemoteSays(false, "the remote player's ZDO says not gliding");
+RemoteSays(true, "the remote player's ZDO says gliding again");
+
+Console.WriteLine("\n-- the audio manager woke: the bundle's sounds go to its SFX group");
+foreach (GameObject prefab in IBelieveICanFly.IBelieveICanFlyPlugin.GetAssetBundle("ibelieveicanfly").LoadAllAssets<GameObject>().Where(p => p.GetComponent<AudioSource>()))
+    Console.WriteLine($"{prefab.name}: {prefab.GetComponent<AudioSource>().outputAudioMixerGroup?.name}");
+
+Console.WriteLine("\n-- the game logs two messages; the one with a PlatformUserID is dropped");
+Debug.Log("Player connected, PlatformUserID Steam_0000");
+Debug.Log("Player connected");
+
+Console.WriteLine("\n-- the scene removes objects out of range, with a null ZDO in its list and a destroyed view in its map");
+ZNetView dead = ZNetScene.instance.m_instances.Values.First(v => v.name.EndsWith("(Clone)"));
+UnityEngine.Object.Destroy(dead);
+int before = ZNetScene.instance.m_instances.Count;
+ZNetScene.instance.RemoveObjects(ZNetScene.instance.m_instances.Keys.Append(null).ToList(), new System.Collections.Generic.List<ZDO> { null });
+Console.WriteLine($"instances: {before} -> {ZNetScene.instance.m_instances.Count} (the destroyed view's entry dropped)");
+
+Console.WriteLine("\n-- the local player's compendium");
+foreach (var (title, text) in player.GetKnownTexts())
+    Console.WriteLine($"{title}: {text.Split('\n')[0]} ...");
+
+Console.WriteLine("\n-- the plug-in unloads");
+UnityEngine.Object.Destroy(Host.Plugin);
+watcher.Report(clock, false);
+Console.WriteLine($"glide state cleared: gliding {IBelieveICanFly.Patches.GliderSystem.IsCurrentlyGliding()}, original controller {IBelieveICanFly.Patches.GliderSystem.GetOriginalController()?.name ?? "none"}");

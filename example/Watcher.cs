@@ -20,6 +20,8 @@ public class Watcher
             string who = each == player ? "" : $" of {each.name}";
             Change("controller" + who, each.m_animator.runtimeAnimatorController?.name, clock);
             Change("wings visual" + who, Visual(each), clock);
+            ZDO zdo = each.m_nview.GetZDO();
+            Change("ZDO" + who, $"gliding {zdo.GetBool("IBelieveICanFly_Gliding")}, wings {zdo.GetInt("IBelieveICanFly_WingsIndex", -1)}", clock);
         }
         Change("health", player.m_health.ToString("F0"), clock);
 

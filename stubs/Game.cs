@@ -236,7 +236,10 @@ public class ZNetView : MonoBehaviour
     public ZDO GetZDO() => m_zdo;
 }
 
-public readonly record struct ZDOID(long UserID, uint ID);
+public readonly record struct ZDOID(long UserID, uint ID)
+{
+    public override string ToString() => $"{UserID}:{ID}";
+}
 
 public class ZDO
 {
