@@ -129,7 +129,7 @@ public class ItemDrop : MonoBehaviour
         public bool IsEquipable() => m_shared.m_itemType is not (ItemType.None or ItemType.Material);
         public ItemData Clone() => (ItemData)MemberwiseClone();
 
-        public enum ItemType { None, Material, OneHandedWeapon, Utility, Shoulder }
+        public enum ItemType { None, Material, Shoulder }
 
         public class SharedData
         {

@@ -232,11 +232,7 @@ namespace UnityEngine
             set => localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
         }
 
-        public Vector3 localEulerAngles
-        {
-            get => localRotation.eulerAngles;
-            set => localRotation = Quaternion.Euler(value.x, value.y, value.z);
-        }
+        public Vector3 localEulerAngles => localRotation.eulerAngles;
 
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
@@ -406,16 +402,16 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioMixerGroup outputAudioMixerGroup { get; set; }
-        public bool isPlaying { get; private set; }
+
+        // There is no sound device here: playing sends nothing anywhere.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Play() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Play() => isPlaying = true;
+        public void PlayOneShot(AudioClip clip) { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void PlayOneShot(AudioClip clip) => isPlaying = true;
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public void PlayOneShot(AudioClip clip, float volumeScale) => isPlaying = true;
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 
     public class Mesh : Object { }
