@@ -6,7 +6,6 @@ using BepInEx.Configuration;
 using HarmonyLib;
 using JetBrains.Annotations;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 namespace ItemManager;
 
@@ -52,11 +51,11 @@ public class DropTarget
 [PublicAPI]
 public class LocalizeKey
 {
-	public string English_Text { get; private set; } = "";
+	public string EnglishText { get; private set; } = "";
 
 	public LocalizeKey English(string text)
 	{
-		English_Text = text;
+		EnglishText = text;
 		return this;
 	}
 }
@@ -100,17 +99,13 @@ public class Item
 			{
 				ItemDrop.ItemData itemData = item.Prefab.GetComponent<ItemDrop>().m_itemData;
 				itemData.m_dropPrefab = item.Prefab;
-				itemData.m_shared.m_name = item.Name.English_Text;
-				itemData.m_shared.m_description = item.Description.English_Text;
-				if (!__instance.m_items.Contains(item.Prefab))
-				{
-					__instance.m_items.Add(item.Prefab);
-				}
+				itemData.m_shared.m_name = item.Name.EnglishText;
+				itemData.m_shared.m_description = item.Description.EnglishText;
+				__instance.m_items.Add(item.Prefab);
 			}
 
 			foreach (Item item in registeredItems)
 			{
-				__instance.m_recipes.RemoveAll(r => r.name.StartsWith("Recipe_" + item.Prefab.name + "_"));
 				__instance.m_recipes.AddRange(item.recipe.Crafting.Stations.Select((station, i) => item.CreateRecipe(__instance, station, i)));
 			}
 		}
@@ -129,7 +124,7 @@ public class Item
 		{
 			m_resItem = objectDB.GetItemPrefab(r.itemName)?.GetComponent<ItemDrop>(),
 			m_amount = r.amountConfig?.Value ?? r.amount,
-		}).Where(r => r.m_resItem != null).ToArray();
+		}).ToArray();
 		return recipe;
 	}
 
@@ -187,10 +182,7 @@ public static class PrefabManager
 	public static GameObject RegisterPrefab(string assetBundleFileName, string prefabName, string folderName = "assets")
 	{
 		GameObject prefab = RegisterAssetBundle(assetBundleFileName, folderName).LoadAsset<GameObject>(prefabName);
-		if (!prefabs.Contains(prefab))
-		{
-			prefabs.Add(prefab);
-		}
+		prefabs.Add(prefab);
 		return prefab;
 	}
 
@@ -201,10 +193,7 @@ public static class PrefabManager
 		[UsedImplicitly]
 		private static void Prefix(ZNetScene __instance)
 		{
-			foreach (GameObject prefab in prefabs.Where(prefab => !__instance.m_prefabs.Contains(prefab)))
-			{
-				__instance.m_prefabs.Add(prefab);
-			}
+			__instance.m_prefabs.AddRange(prefabs);
 		}
 	}
 }
