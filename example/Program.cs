@@ -34,7 +34,7 @@ void Run(float seconds, string what, params string[] held)
     bool airborne = !player.IsOnGround();
     for (int frame = 0; frame < Mathf.Max(1f, seconds / 0.02f); frame++)
     {
-        Host.Frame(0.02f, frame == 0 || !held.Contains("Jump") || !toggle ? held : held.Where(h => h != "Jump").ToArray());
+        Host.Frame(0.02f, held);
         clock += 0.02f;
         bool landed = airborne && player.IsOnGround() && !IBelieveICanFly.Patches.GliderSystem.IsCurrentlyGliding();
         watcher.Report(clock, frame % 25 == 24 || landed);
