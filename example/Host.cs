@@ -92,7 +92,7 @@ public static class Host
         gameObject.AddComponent<Animator>().runtimeAnimatorController = vanilla.LoadAsset<RuntimeAnimatorController>("player_controller");
         Player player = gameObject.AddComponent<Player>();
         gameObject.SetActive(true);
-        ZNet.instance.m_players.Add(new ZNet.PlayerInfo { m_name = name, m_characterID = player.m_nview.GetZDO().m_uid });
+        ZNet.instance.m_players.Add(new ZNet.PlayerInfo());
         return player;
     }
 

@@ -260,11 +260,7 @@ public class ZNet : MonoBehaviour
 
     private void Awake() => instance = this;
 
-    public struct PlayerInfo
-    {
-        public string m_name;
-        public ZDOID m_characterID;
-    }
+    public struct PlayerInfo { }
 }
 
 /// <summary>The game's input: the host says which buttons are held each frame.</summary>
