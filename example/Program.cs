@@ -54,6 +54,8 @@ Run(0.02f, toggle ? "Jump pressed again" : "Jump released", toggle ? new[] { "Ju
 Run(0.5f, "falling");
 Run(0.02f, "Jump pressed", "Jump");
 Run(30f, "gliding down to the ground", Flying());
+Host.Frame(0.02f); // the character step after the landing applies the fall
+clock += 0.02f;
 Console.WriteLine($"landed, health {player.m_health:F0} of 100");
 
 // A remote player: its client writes its gliding flag and wings index to its ZDO.
@@ -78,8 +80,8 @@ Debug.Log("Player connected, PlatformUserID Steam_0000");
 Debug.Log("Player connected");
 
 Console.WriteLine("\n-- the scene removes objects out of range, with a null ZDO in its list and a destroyed view in its map");
-ZNetView dead = ZNetScene.instance.m_instances.Values.First(v => v.name.EndsWith("(Clone)"));
-UnityEngine.Object.Destroy(dead);
+ZNetView dead = UnityEngine.Object.Instantiate(IBelieveICanFly.IBelieveICanFlyPlugin.GetAssetBundle("ibelieveicanfly").LoadAsset<GameObject>("sfx_flap_glider_Ygg")).GetComponent<ZNetView>();
+UnityEngine.Object.Destroy(dead.gameObject);
 int before = ZNetScene.instance.m_instances.Count;
 ZNetScene.instance.RemoveObjects(ZNetScene.instance.m_instances.Keys.Append(null).ToList(), new System.Collections.Generic.List<ZDO> { null });
 Console.WriteLine($"instances: {before} -> {ZNetScene.instance.m_instances.Count} (the destroyed view's entry dropped)");
