@@ -69,14 +69,23 @@ public class GlideTests
     [Fact]
     public void FlightBlendsToForwardSpeedAndDescentDrainsStaminaAndResetsFallAltitude()
     {
-        World.Open();
-        World.Frames(100);
+        // The activation speed is faster than the descent: it holds only for the opening.
+        Config.Wings1MinActivationFallSpeed.Value = -3f;
+        try
+        {
+            World.Open();
+            World.Frames(100);
 
-        Assert.True(GliderSystem.IsCurrentlyGliding());
-        World.Near(new Vector3(0f, -2.5f, 10f), Player.m_body.linearVelocity);
-        Assert.Equal(100f - 3f * 100 * 0.02f, Player.GetStamina(), 2);
-        Assert.InRange(Player.m_maxAirAltitude, Player.transform.position.y, Player.transform.position.y + 0.1f);
-        Assert.Equal(0f, Player.m_lastGroundTouch);
+            Assert.True(GliderSystem.IsCurrentlyGliding());
+            World.Near(new Vector3(0f, -2.5f, 10f), Player.m_body.linearVelocity);
+            Assert.Equal(100f - 3f * 100 * 0.02f, Player.GetStamina(), 2);
+            Assert.InRange(Player.m_maxAirAltitude, Player.transform.position.y, Player.transform.position.y + 0.1f);
+            Assert.Equal(0f, Player.m_lastGroundTouch);
+        }
+        finally
+        {
+            Config.Wings1MinActivationFallSpeed.Value = -0.5f;
+        }
     }
 
     [Fact]

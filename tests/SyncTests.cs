@@ -231,5 +231,18 @@ public class SyncTests
         Assert.StartsWith("<color=#FFB81F>STARTING A GLIDE</color>", texts["Valheim Gliders Guide"]);
         Assert.StartsWith("<color=#FFB81F>HOW TO USE</color>", texts["Glider Controls"]);
         Assert.Equal(2, texts.Count);
+
+        Player other = Host.CreatePlayer("Other", Vector3.zero);
+        Player.m_localPlayer = other;
+        try
+        {
+            Host.Frame(0.02f);
+            Assert.Equal(new[] { "Valheim Gliders Guide", "Glider Controls" }, other.GetKnownTexts().Keys);
+        }
+        finally
+        {
+            Player.m_localPlayer = Player;
+            Object.Destroy(other.gameObject);
+        }
     }
 }

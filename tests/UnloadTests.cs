@@ -24,6 +24,8 @@ public class UnloadTests
         Assert.False(remoteMesh);
         Assert.False(GliderSystem.IsCurrentlyGliding());
         Assert.Null(GliderSystem.GetOriginalController());
+        Assert.Equal("player_controller", World.Player.m_animator.runtimeAnimatorController.name);
+        Assert.Null(World.Visual());
         Assert.DoesNotContain(Harmony.GetAllPatchedMethods(), m => Harmony.GetPatchInfo(m).Owners.Contains(IBelieveICanFlyPlugin.ModGUID));
         Object.Destroy(remote.gameObject);
     }

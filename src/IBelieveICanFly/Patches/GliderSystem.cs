@@ -318,10 +318,11 @@ namespace IBelieveICanFly.Patches
 
             // Unity's Y axis points up, so falling velocities are negative. Gliding opens only
             // once the fall is at least as fast as the configured threshold; an upward or slower
-            // fall fails the check.
+            // fall fails the check. An open glide, whose descent may be slower, ends only once it
+            // no longer falls, as on landing.
             float fallSpeed = rb.linearVelocity.y;
             float minActivationSpeed = Config.GetWingsMinActivationFallSpeed(currentWingsIndex);
-            if (fallSpeed > minActivationSpeed)
+            if (isCurrentlyGliding ? fallSpeed >= 0f : fallSpeed > minActivationSpeed)
                 return false;
 
             return true;
@@ -602,8 +603,11 @@ namespace IBelieveICanFly.Patches
         /// </summary>
         public static void OnModUnload()
         {
-            // Only clean up effects — don't touch controllers during reload,
-            // as Initialize() will reload them shortly after.
+            // The local player's own controller is put back, the wings visual taken off and
+            // effects cleaned up; the loaded glide controllers stay, as Initialize() will reload
+            // them shortly after.
+            RestoreOriginalController(Player.m_localPlayer);
+            GliderVisual.HideGliderMesh();
             CleanupEffects();
 
             isCurrentlyGliding = false;

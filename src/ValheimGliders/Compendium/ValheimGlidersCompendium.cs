@@ -337,10 +337,11 @@ namespace ValheimGliders.Compendium
                     return;
 
                 // A different local player instance, such as after changing character, clears the
-                // flag so that player gets the entries too.
+                // flag and the session set so that player gets the entries too.
                 if (s_lastLocalPlayer != __instance)
                 {
                     s_lastLocalPlayer = __instance;
+                    s_sessionEnsured.Clear();
                     s_defaultEntriesEnsured = false;
                 }
 
