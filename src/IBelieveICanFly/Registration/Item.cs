@@ -40,12 +40,12 @@ namespace IBelieveICanFly.Registration
         /// </summary>
         public static void RegisterAll(string bundleName)
         {
-            RegisterItems(bundleName);
             RegisterGliders(bundleName);
+            RegisterWings(bundleName);
             RegisterFX(bundleName);            
         }
 
-        private static void RegisterItems(string bundleName)
+        private static void RegisterGliders(string bundleName)
         {
             Glider_Pelt_Ygg = new ItemManager.Item(bundleName, "Glider_Pelt_Ygg", "assets");
             Glider_Pelt_Ygg.Name.English("Deer Hide Glider");
@@ -115,8 +115,8 @@ namespace IBelieveICanFly.Registration
             Glider_BackPack_BlackDragon_Ygg.RequiredItems.Add("TrophyFader", 1);
             Glider_BackPack_BlackDragon_Ygg.CraftAmount = 1;
 
-            // As with the Infused Gjall glider, no recipe or drop is set, so this item is not
-            // craftable or droppable through the code shown.
+            // As with the Infused Gjall glider, no recipe or drop is set, so this item is neither
+            // crafted nor dropped.
             Glider_BackPack_Dragon_Reward_Ygg = new ItemManager.Item(bundleName, "Glider_BackPack_Dragon_Reward_Ygg", "assets");
             Glider_BackPack_Dragon_Reward_Ygg.Name.English("Dragon Cloth Glider");
             Glider_BackPack_Dragon_Reward_Ygg.Description.English("Server Reward Glider");
@@ -126,7 +126,7 @@ namespace IBelieveICanFly.Registration
             Glider_BackPack_RedDragon_Ygg.Description.English("Wing 8 Glider.");
         }
 
-        private static void RegisterGliders(string bundleName)
+        private static void RegisterWings(string bundleName)
         {
             // Property names do not match prefab names: WingN loads "DragonWings_Ygg" followed by
             // N minus one, with none for Wing1, e.g. Wing5 loads "DragonWings_Ygg4".
@@ -174,14 +174,14 @@ namespace IBelieveICanFly.Registration
         {
             // The two sound prefabs are registered but get no shader swap, since only the burst
             // effects have materials that need it.
-            GameObject sfxLoad = ItemManager.PrefabManager.RegisterPrefab("ibelieveicanfly", "sfx_flap_glider_Ygg", "assets");
-            GameObject sfxLoad2 = ItemManager.PrefabManager.RegisterPrefab("ibelieveicanfly", "sfx_gliding_glider_Ygg", "assets");
+            ItemManager.PrefabManager.RegisterPrefab("ibelieveicanfly", "sfx_flap_glider_Ygg", "assets");
+            ItemManager.PrefabManager.RegisterPrefab("ibelieveicanfly", "sfx_gliding_glider_Ygg", "assets");
             GameObject vfxLoad = ItemManager.PrefabManager.RegisterPrefab("ibelieveicanfly", "vfx_GjallFuelBurst_Ygg", "assets");
             GameObject vfxLoad2 = ItemManager.PrefabManager.RegisterPrefab("ibelieveicanfly", "vfx_GjallFuelBurst_Ygg2", "assets");
             // Both burst effects are switched to the Unity shader so their materials render in
             // game.
-            PieceManager.MaterialReplacer.RegisterGameObjectForShaderSwap(vfxLoad.gameObject, PieceManager.MaterialReplacer.ShaderType.UseUnityShader);
-            PieceManager.MaterialReplacer.RegisterGameObjectForShaderSwap(vfxLoad2.gameObject, PieceManager.MaterialReplacer.ShaderType.UseUnityShader);
+            PieceManager.MaterialReplacer.RegisterGameObjectForShaderSwap(vfxLoad, PieceManager.MaterialReplacer.ShaderType.UseUnityShader);
+            PieceManager.MaterialReplacer.RegisterGameObjectForShaderSwap(vfxLoad2, PieceManager.MaterialReplacer.ShaderType.UseUnityShader);
         }
     }
 
