@@ -232,7 +232,7 @@ namespace IBelieveICanFly.Patches
             {
                 // The field is looked up by name through reflection. If it cannot be found, it
                 // stays null and every fall-reset step is skipped.
-                _fiMaxAirAltitude = typeof(Character).GetField("m_maxAirAltitude", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                _fiMaxAirAltitude = typeof(Character).GetField("m_maxAirAltitude", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             }
             catch (Exception)
             {
@@ -694,8 +694,7 @@ namespace IBelieveICanFly.Patches
             // Defensive: periodically ensure glider mesh exists while gliding (helps if Unequip removed it during reload)
             if (isCurrentlyGliding && shouldGlide && (Time.time % 1f) < 0.1f)
             {
-                bool meshActiveCheck = GliderVisual.IsGliderMeshActive();
-                if (!meshActiveCheck)
+                if (!GliderVisual.IsGliderMeshActive())
                     GliderVisual.ShowGliderMesh(player);
             }
 
@@ -788,7 +787,7 @@ namespace IBelieveICanFly.Patches
         /// </summary>
         public static void PlaySoundEffect(Player player, string sfxName, bool isLoopSFX = false)
         {
-            if (player == null || string.IsNullOrEmpty(sfxName) || !(bool)player.gameObject || !player.gameObject.activeInHierarchy)
+            if (player == null || string.IsNullOrEmpty(sfxName) || !player.gameObject || !player.gameObject.activeInHierarchy)
                 return;
 
             if (ZNetScene.instance == null)
@@ -823,7 +822,7 @@ namespace IBelieveICanFly.Patches
         /// </summary>
         public static void SpawnVFX(Player player, string vfxName, bool isLoopVFX = false)
         {
-            if (player == null || string.IsNullOrEmpty(vfxName) || !(bool)player.gameObject || !player.gameObject.activeInHierarchy)
+            if (player == null || string.IsNullOrEmpty(vfxName) || !player.gameObject || !player.gameObject.activeInHierarchy)
                 return;
 
             if (ZNetScene.instance == null)
@@ -856,7 +855,6 @@ namespace IBelieveICanFly.Patches
             // Apply global VFX scaling from config (safe: wrapped in try/catch)
             try
             {
-                // The scale comes from Config's current wings index, not from currentWingsIndex.
                 int wingsIndex = Config.GetCurrentWingsIndex();
                 float vfxScale = (wingsIndex > 0) ? Config.GetWingsVFXScale(wingsIndex) : 1f;
                 if (vfxInstance.transform != null)
@@ -966,7 +964,6 @@ namespace IBelieveICanFly.Patches
             if (player == null || player == Player.m_localPlayer || player.m_nview?.IsValid() != true)
                 return;
 
-            var playerId = player.m_nview.m_zdo.m_uid;
             bool isGliding = player.m_nview.m_zdo.GetBool(ZDO_GLIDING_KEY, false);
 
             if (isGliding)
@@ -1098,7 +1095,7 @@ namespace IBelieveICanFly.Patches
             if (remotePlayerGliders.TryGetValue(playerId, out GameObject gliderMesh) && 
                 gliderMesh != null)
             {
-                // The entire glider hierarchy might have GameObject.Instantiate, manually set some things to null so it's rendered on the client again.
+                // The mesh may be a clone of a prefab's hierarchy; its animators and skinned renderers are unhooked before it is destroyed.
                 gliderMesh.SetActive(false);
                 
                 // The ZDOs of any copied network views are removed from the scene's instance map
@@ -1226,10 +1223,10 @@ namespace IBelieveICanFly.Patches
 
             // Prefabs with a skinned mesh are cloned from their "Visual" child. Anything else is
             // rebuilt from copied mesh components only.
-            bool hasVisualContent = itemPrefab.GetComponentInChildren<SkinnedMeshRenderer>(true) != null;
+            bool hasSkinnedMeshRenderer = itemPrefab.GetComponentInChildren<SkinnedMeshRenderer>(true) != null;
             
             GameObject visualMesh;
-            if (hasVisualContent)
+            if (hasSkinnedMeshRenderer)
             {
                 var visualTransform = FindChildByName(itemPrefab.transform, "Visual");
                 if (visualTransform != null)
@@ -1454,7 +1451,7 @@ namespace IBelieveICanFly.Patches
             {
                 if (mesh != null)
                 {
-                    // The entire glider hierarchy might have GameObject.Instantiate, manually set some things to null so it's rendered on the client again.
+                    // The mesh may be a clone of a prefab's hierarchy; its animators and skinned renderers are unhooked before it is destroyed.
                     mesh.SetActive(false);
 
                     var animators = mesh.GetComponentsInChildren<Animator>(true);
@@ -1506,14 +1503,12 @@ namespace IBelieveICanFly.Patches
                 return;
 
             var allPlayers = Player.GetAllPlayers();
-            int remotePlayerCount = 0;
             
             foreach (var player in allPlayers)
             {
                 if (player == Player.m_localPlayer)
                     continue;
                     
-                remotePlayerCount++;
                 UpdateRemotePlayerGlider(player);
             }
 
@@ -1620,9 +1615,8 @@ namespace IBelieveICanFly.Patches
             if (player == null)
                 return;
 
-            // This reads the index from Config, not from currentWingsIndex. An index of zero or
-            // below disables the physics entirely.
-            int wings = IBelieveICanFly.Registration.Config.GetCurrentWingsIndex();
+            // An index of zero or below disables the physics entirely.
+            int wings = Config.GetCurrentWingsIndex();
             if (wings <= 0)
                 return;
 
@@ -1637,8 +1631,8 @@ namespace IBelieveICanFly.Patches
             }
             targetForward.Normalize();
 
-            float forwardSpeed = IBelieveICanFly.Registration.Config.GetWingsForwardSpeed(wings);
-            float descentSpeed = IBelieveICanFly.Registration.Config.GetWingsDescentSpeed(wings);
+            float forwardSpeed = Config.GetWingsForwardSpeed(wings);
+            float descentSpeed = Config.GetWingsDescentSpeed(wings);
 
             bool isHoldingForward = IsGlideForwardHeld();
             bool isHoldingBack = IsGlideBackwardHeld();
@@ -1662,8 +1656,8 @@ namespace IBelieveICanFly.Patches
             Vector3 desiredVelocity = targetForward * forwardSpeed;
             desiredVelocity.y = descentSpeed;
 
-            float groundProbeDistance = IBelieveICanFly.Registration.Config.GetWingsGroundProbeDistance(wings);
-            float cushionDescentSpeed = IBelieveICanFly.Registration.Config.GetWingsCushionDescentSpeed(wings);
+            float groundProbeDistance = Config.GetWingsGroundProbeDistance(wings);
+            float cushionDescentSpeed = Config.GetWingsCushionDescentSpeed(wings);
             RaycastHit hit;
             // The ray starts 0.2 above the feet so it cannot begin inside the ground the player
             // stands on. Any hit within the probe distance replaces the descent speed with the
@@ -1678,7 +1672,7 @@ namespace IBelieveICanFly.Patches
             // after one second.
             _smoothedVelocity = Vector3.Lerp(_smoothedVelocity, desiredVelocity, 0.15f);
 
-            if (IBelieveICanFly.Registration.Config.GetWingsUseFallReset(wings) && _fiMaxAirAltitude != null)
+            if (Config.GetWingsUseFallReset(wings) && _fiMaxAirAltitude != null)
             {
                 _fiMaxAirAltitude.SetValue(player, player.transform.position.y);
             }
@@ -1719,13 +1713,13 @@ namespace IBelieveICanFly.Patches
                     targetForward.Normalize();
 
                     // Smooth toward target yaw. Higher value = more responsive.
-                    float airAzi = IBelieveICanFly.Registration.Config.GetWingsAirTurnSpeed(wingsIndex);
+                    float airTurnSpeed = Config.GetWingsAirTurnSpeed(wingsIndex);
                     // The turn blend factor scales with the configured turn speed and the elapsed
                     // time. For example, a turn speed of 50 over a 0.02 s frame gives 50 * 0.02 *
                     // 0.02 = 0.02, which moves 2% of the way toward the camera heading.
                     // Vector3.Slerp clamps the factor to 0..1, so a very large turn speed simply
                     // snaps to the camera heading.
-                    float turnLerp = airAzi * elapsed * 0.02f;
+                    float turnLerp = airTurnSpeed * elapsed * 0.02f;
                     _smoothedForward = Vector3.Slerp(_smoothedForward, targetForward, turnLerp);
                     if (_smoothedForward.sqrMagnitude > 0.001f)
                     {
@@ -1746,10 +1740,10 @@ namespace IBelieveICanFly.Patches
             }
             _lastPosition = t.position;
 
-            float maxPitch = IBelieveICanFly.Registration.Config.GetWingsTiltMaxPitch(wingsIndex);
-            float maxRoll = IBelieveICanFly.Registration.Config.GetWingsTiltMaxRoll(wingsIndex);
-            float pitchSmoothTime = IBelieveICanFly.Registration.Config.GetWingsTiltPitchSmoothTime(wingsIndex);
-            float rollSmoothTime = IBelieveICanFly.Registration.Config.GetWingsTiltRollSmoothTime(wingsIndex);
+            float maxPitch = Config.GetWingsTiltMaxPitch(wingsIndex);
+            float maxRoll = Config.GetWingsTiltMaxRoll(wingsIndex);
+            float pitchSmoothTime = Config.GetWingsTiltPitchSmoothTime(wingsIndex);
+            float rollSmoothTime = Config.GetWingsTiltRollSmoothTime(wingsIndex);
 
             // Target pitch: falling velocity maps to negative pitch (nose-down), clamp to limits.
             float targetPitch = Mathf.Clamp(-verticalVelocity * 2f, -maxPitch, maxPitch);
