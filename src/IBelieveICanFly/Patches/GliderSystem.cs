@@ -1095,7 +1095,8 @@ namespace IBelieveICanFly.Patches
             if (remotePlayerGliders.TryGetValue(playerId, out GameObject gliderMesh) && 
                 gliderMesh != null)
             {
-                // The mesh may be a clone of a prefab's hierarchy; its animators and skinned renderers are unhooked before it is destroyed.
+                // The mesh may be a clone of a prefab's hierarchy; its animators and skinned renderers
+                // are unhooked before it is destroyed.
                 gliderMesh.SetActive(false);
                 
                 // The ZDOs of any copied network views are removed from the scene's instance map
@@ -1451,7 +1452,8 @@ namespace IBelieveICanFly.Patches
             {
                 if (mesh != null)
                 {
-                    // The mesh may be a clone of a prefab's hierarchy; its animators and skinned renderers are unhooked before it is destroyed.
+                    // The mesh may be a clone of a prefab's hierarchy; its animators and skinned renderers
+                    // are unhooked before it is destroyed.
                     mesh.SetActive(false);
 
                     var animators = mesh.GetComponentsInChildren<Animator>(true);
