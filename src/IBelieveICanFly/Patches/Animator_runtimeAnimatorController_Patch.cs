@@ -12,7 +12,7 @@ public static class Animator_runtimeAnimatorController_Patch
 {
     private static bool Prefix(Animator __instance, RuntimeAnimatorController value)
     {
-        if (GliderSystem.IsCurrentlyGliding() && __instance == ((Character)Player.m_localPlayer)?.m_animator)
+        if (GliderSystem.IsCurrentlyGliding() && __instance == Player.m_localPlayer?.m_animator)
         {
             int wingsIndex = GliderSystem.GetCurrentWingsIndex();
             return value == GliderSystem.GetOriginalController() || value == GliderSystem.GetGliderController(wingsIndex);

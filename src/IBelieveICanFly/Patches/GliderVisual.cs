@@ -36,7 +36,7 @@ public static class GliderVisual
                 return;
 
             int currentWingsIndex = GliderSystem.GetCurrentWingsIndex();
-            string visualPrefabName = IBelieveICanFly.Registration.Config.GetWingsVisualPrefab(currentWingsIndex);
+            string visualPrefabName = Config.GetWingsVisualPrefab(currentWingsIndex);
             // A configured visual prefab for the current wings wins over the item's drop prefab.
             string prefabToUse = !string.IsNullOrEmpty(visualPrefabName) ? visualPrefabName : prefabName;
             
@@ -184,9 +184,9 @@ public static class GliderVisual
             
             // Get wing selection config
             int currentWingsIndex = GliderSystem.GetCurrentWingsIndex();
-            float upDownOffset = IBelieveICanFly.Registration.Config.GetWingsUpDownOffset(currentWingsIndex);
-            float leftRightOffset = IBelieveICanFly.Registration.Config.GetWingsLeftRightOffset(currentWingsIndex);
-            float forwardBackOffset = IBelieveICanFly.Registration.Config.GetWingsForwardBackOffset(currentWingsIndex);
+            float upDownOffset = Config.GetWingsUpDownOffset(currentWingsIndex);
+            float leftRightOffset = Config.GetWingsLeftRightOffset(currentWingsIndex);
+            float forwardBackOffset = Config.GetWingsForwardBackOffset(currentWingsIndex);
             
             // Apply configurable positioning
             // Position offsets: Left/Right, Up/Down, Forward/Back
@@ -197,13 +197,13 @@ public static class GliderVisual
             gliderMesh.transform.localPosition = Vector3.zero;
             
             // Apply rotation configuration
-            float rotationX = IBelieveICanFly.Registration.Config.GetWingsRotationX(currentWingsIndex);
-            float rotationY = IBelieveICanFly.Registration.Config.GetWingsRotationY(currentWingsIndex);
-            float rotationZ = IBelieveICanFly.Registration.Config.GetWingsRotationZ(currentWingsIndex);
+            float rotationX = Config.GetWingsRotationX(currentWingsIndex);
+            float rotationY = Config.GetWingsRotationY(currentWingsIndex);
+            float rotationZ = Config.GetWingsRotationZ(currentWingsIndex);
             gliderMesh.transform.localRotation = Quaternion.Euler(rotationX, rotationY, rotationZ);
             
             // Apply scale configuration
-            float scale = IBelieveICanFly.Registration.Config.GetWingsScale(currentWingsIndex);
+            float scale = Config.GetWingsScale(currentWingsIndex);
             gliderMesh.transform.localScale = Vector3.one * scale;
         }
         catch (Exception)
@@ -420,7 +420,7 @@ public static class GliderVisual
     {
         if (parent == null || string.IsNullOrEmpty(name)) return null;
 
-        if (parent.name.Equals(name, System.StringComparison.OrdinalIgnoreCase))
+        if (parent.name.Equals(name, StringComparison.OrdinalIgnoreCase))
             return parent;
 
         for (int i = 0; i < parent.childCount; i++)
@@ -465,7 +465,7 @@ public static class GliderVisual
     {
         if (player == null) return null;
 
-        var (foundWings, currentWingsIndex) = GliderSystem.GetEquippedWingsConfig(player);
+        var (foundWings, _) = GliderSystem.GetEquippedWingsConfig(player);
         if (!foundWings) return null;
 
         Inventory inventory = player.GetInventory();

@@ -44,7 +44,7 @@ public class Misc
                 // Every AudioSource in the bundle's prefabs, including inactive children, is
                 // pointed at the SFX group so it follows the effects volume. Any failure here is
                 // swallowed so audio setup never breaks AudioMan startup.
-                var all = ItemManager.PrefabManager.RegisterAssetBundle("ibelieveicanfly", "assets")
+                var all = RegisterAssetBundle("ibelieveicanfly", "assets")
                     .LoadAllAssets<GameObject>();
                 
                 foreach (var go in all)

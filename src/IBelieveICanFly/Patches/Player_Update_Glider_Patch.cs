@@ -29,11 +29,7 @@ public static class Player_Update_Glider_Patch
         }
         else
         {
-            // Fixed at 0.5 s; the clamp keeps any later value at 0.1 s or more.
-            float updateInterval = 0.5f;
-            
-            // Clamp to reasonable bounds
-            updateInterval = Mathf.Max(0.1f, updateInterval);
+            const float updateInterval = 0.5f;
             
             updateTimer += Time.deltaTime;
             if (updateTimer >= updateInterval)

@@ -53,7 +53,7 @@ public class ZNetSceneRemoveObjectsPatch
                     // and are removed.
                     try
                     {
-                        GameObject go = view.gameObject;
+                        _ = view.gameObject;
                     }
                     catch (NullReferenceException)
                     {

@@ -22,8 +22,8 @@ namespace IBelieveICanFly.Registration
 		public static ConfigEntry<bool> ToggleMode { get; private set; } = null!;
 		
 		/// <summary>
-		/// When true, gliding drains stamina using the two entries below. The shown code only
-		/// stores and returns this value; the drain itself is applied elsewhere.
+		/// When true, gliding drains stamina using the two entries below. This class only stores
+		/// and returns this value; GliderSystem applies the drain.
 		/// </summary>
 		public static ConfigEntry<bool> GliderStaminaEnabled { get; private set; } = null!;
 		/// <summary>
