@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Config = IBelieveICanFly.Registration.Config;
 
-/// <summary>Jobs 4-7: opening, flight, closing, hold mode and effects.</summary>
+/// <summary>Gliding: opening, flight, closing, hold mode and effects.</summary>
 public class GlideTests
 {
     private static Player Player => World.Player;

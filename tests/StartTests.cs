@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using Config = IBelieveICanFly.Registration.Config;
 
-/// <summary>Jobs 1-3: the start, the settings and the items.</summary>
+/// <summary>The start, the settings and the items.</summary>
 public class StartTests
 {
     public StartTests() => World.Reset();

@@ -9,7 +9,7 @@ using ValheimGliders.Compendium;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Jobs 8-13: multiplayer sync, animator guard, audio routing, log filter, scene clean-up, compendium.</summary>
+/// <summary>Multiplayer sync, animator guard, audio routing, log filter, scene clean-up, compendium.</summary>
 public class SyncTests
 {
     private static Player Player => World.Player;

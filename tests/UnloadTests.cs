@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 14, run after every other test: the plug-in's unload.</summary>
+/// <summary>The plug-in's unload, run after every other test.</summary>
 public class UnloadTests
 {
     [Fact]
